@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using CustomerServices;
 using Xunit;
 
@@ -94,6 +95,21 @@ namespace FrontEndTests
             int id = CreateCustomer();
             _client.Delete(id);
             Assert.DoesNotContain(_client.GetList(), x => x.Id == id);
+        }
+
+        [Fact]
+        public void ConcurrentCallsOnSeparateInstancesKeepIdsDistinct()
+        {
+            string name = Guid.NewGuid().ToString();
+            var created = new Customer[4000];
+            Parallel.For(0, created.Length, i =>
+            {
+                created[i] = new Customer { Name = name };
+                new CustomerProfile().Create(created[i]);
+            });
+            Assert.Equal(created.Length, created.Select(x => x.Id).Distinct().Count());
+            Parallel.ForEach(created, x => new CustomerProfile().Delete(x.Id));
+            Assert.DoesNotContain(new CustomerProfile().GetList(), x => x.Name == name);
         }
 
         [Fact]

@@ -14,59 +14,74 @@ namespace CustomerServices
 
 		public Customer Get(int id)
 		{
-			var customer = _customers.FirstOrDefault(x => x.Id == id);
-			if (customer == null)
+			lock (_customers)
 			{
-				throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
-			}
-			else
-			{
-				return customer;
+				var customer = _customers.FirstOrDefault(x => x.Id == id);
+				if (customer == null)
+				{
+					throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
+				}
+				else
+				{
+					return customer;
+				}
 			}
 		}
 
 		public IEnumerable<Customer> GetList()
 		{
-			// Returns the stored list itself, not a copy.
-			return _customers;
+			lock (_customers)
+			{
+				// Returns a copy, so the reply is not read while another call changes the list.
+				return _customers.ToList();
+			}
 		}
 
 		public void Create(Customer customer)
 		{
-			// Max over int? yields null on an empty list, null + 1 stays null, so ids start at 0
-			// then; with seeds 1..3 the next id is 4. Any id sent by the caller is overwritten.
-			customer.Id = _customers.Max(x => (int?)x.Id) + 1 ?? 0;
-			_customers.Add(customer);
+			lock (_customers)
+			{
+				// Max over int? yields null on an empty list, null + 1 stays null, so ids start at 0
+				// then; with seeds 1..3 the next id is 4. Any id sent by the caller is overwritten.
+				customer.Id = _customers.Max(x => (int?)x.Id) + 1 ?? 0;
+				_customers.Add(customer);
+			}
 		}
 
 		public void Update(Customer customer)
 		{
-			var cust = _customers.FirstOrDefault(x => x.Id == customer.Id);
-			if (cust == null)
+			lock (_customers)
 			{
-				throw new System.NullReferenceException($"Customer {customer.Id.ToString()} not found.");
-			}
-			else
-			{
-				// Only these four fields are copied; Id and object identity of the stored entry
-				// stay unchanged.
-				cust.Name = customer.Name;
-				cust.Notes = customer.Notes;
-				cust.Email = customer.Email;
-				cust.OptInEmail = customer.OptInEmail;
+				var cust = _customers.FirstOrDefault(x => x.Id == customer.Id);
+				if (cust == null)
+				{
+					throw new System.NullReferenceException($"Customer {customer.Id.ToString()} not found.");
+				}
+				else
+				{
+					// Only these four fields are copied; Id and object identity of the stored entry
+					// stay unchanged.
+					cust.Name = customer.Name;
+					cust.Notes = customer.Notes;
+					cust.Email = customer.Email;
+					cust.OptInEmail = customer.OptInEmail;
+				}
 			}
 		}
 
 		public void Delete(int id)
 		{
-			var customer = _customers.FirstOrDefault(x => x.Id == id);
-			if (customer == null)
+			lock (_customers)
 			{
-				throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
-			}
-			else
-			{
-				_customers.Remove(customer);
+				var customer = _customers.FirstOrDefault(x => x.Id == id);
+				if (customer == null)
+				{
+					throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
+				}
+				else
+				{
+					_customers.Remove(customer);
+				}
 			}
 		}
 

@@ -63,10 +63,12 @@ namespace XamlImageViewer
         /// </summary>
         public async void SetImage(StorageFile file)
         {
-            var stream = await file.OpenAsync(FileAccessMode.Read);
-            BitmapImage bitmap = new BitmapImage();
-            bitmap.SetSource(stream);
-            this.Image = bitmap;
+            using (var stream = await file.OpenAsync(FileAccessMode.Read))
+            {
+                BitmapImage bitmap = new BitmapImage();
+                bitmap.SetSource(stream);
+                this.Image = bitmap;
+            }
         }
 
         /// <summary>

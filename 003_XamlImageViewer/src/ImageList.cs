@@ -50,6 +50,7 @@ namespace XamlImageViewer
                 ImageFile file = new ImageFile();
 
                 var stream = await image.OpenAsync(FileAccessMode.Read);
+                stream.Dispose();
 
                 file.FileName = image.Name;
                 // Both calls return before they finish, so Image and Rating fill in later through
