@@ -19,7 +19,7 @@ namespace CustomerServices
 				var customer = _customers.FirstOrDefault(x => x.Id == id);
 				if (customer == null)
 				{
-					throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
+					throw new System.NullReferenceException($"Customer {id} not found.");
 				}
 				else
 				{
@@ -55,7 +55,7 @@ namespace CustomerServices
 				var cust = _customers.FirstOrDefault(x => x.Id == customer.Id);
 				if (cust == null)
 				{
-					throw new System.NullReferenceException($"Customer {customer.Id.ToString()} not found.");
+					throw new System.NullReferenceException($"Customer {customer.Id} not found.");
 				}
 				else
 				{
@@ -76,7 +76,7 @@ namespace CustomerServices
 				var customer = _customers.FirstOrDefault(x => x.Id == id);
 				if (customer == null)
 				{
-					throw new System.NullReferenceException($"Customer {id.ToString()} not found.");
+					throw new System.NullReferenceException($"Customer {id} not found.");
 				}
 				else
 				{
